@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class PlayerController : MonoBehaviour
+{
+    /// <summary>
+    /// Needs a Rigidbody on the same object, or reading velocity fails.
+    /// </summary>
+    void Update()
+    {
+        Vector3 presentVelocity = GetComponent<Rigidbody>().velocity;
+        if (presentVelocity.x < 1f)
+            if (GetComponent<Rigidbody>().velocity.y < 1f)
+            {
+            }
+    }
+}

@@ -1,6 +1,4 @@
 // The example host: does the engine's part for one level (see README.md).
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

@@ -1,5 +1,4 @@
 // A stand-in for Unity's scene loading.
-using System;
 
 namespace UnityEngine.SceneManagement;
 

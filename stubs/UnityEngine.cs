@@ -1,7 +1,4 @@
 // A stand-in for the Unity engine: the members that src/ calls and a host needs. No physics, no rendering.
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine;

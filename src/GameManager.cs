@@ -7,8 +7,8 @@ public class GameManager : MonoBehaviour
     public static string ChangeLevel(string lvl)
     {
         // Returns the name after lvl. "Level003" (index 2) gives "Level004"; an unlisted name
-        // gives "Level001".
-        return levels[Array.FindIndex(levels, x => x.Equals(lvl)) + 1];
+        // or the last gives "Level001".
+        return levels[(Array.FindIndex(levels, x => x.Equals(lvl)) + 1) % levels.Length];
     }
 
     public static string[] levels =new string[]{

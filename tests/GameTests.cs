@@ -40,6 +40,7 @@ public class GameTests
         Assert.Equal("Level002", Scene);
         Run("enter Player");
         Assert.Equal("Level001", Scene);
+        Assert.Equal("Level001", GameManager.ChangeLevel("Level007"));
     }
 
     [Fact]

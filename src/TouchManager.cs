@@ -51,6 +51,7 @@ public class TouchManager : MonoBehaviour
                         touchedObject.GetComponent<ObjectManager>().Move(resultNewPosition);
                     }
                     break;
+                case TouchPhase.Canceled:
                 case TouchPhase.Ended:
                     // The next drag needs a fresh Began on a Movable object.
                     touchedObject = null;

@@ -124,7 +124,7 @@ public class Camera : Component
     public Ray ScreenPointToRay(Vector3 p) => new Ray { origin = ScreenToWorldPoint(p), direction = new Vector3(0, 0, 1) };
 }
 
-public enum TouchPhase { Began, Moved, Ended }
+public enum TouchPhase { Began, Moved, Ended, Canceled }
 
 public struct Touch
 {

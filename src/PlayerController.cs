@@ -9,7 +9,7 @@ public class PlayerController : MonoBehaviour
     {
         Vector3 presentVelocity = GetComponent<Rigidbody>().velocity;
         if (presentVelocity.x < 1f)
-            if (GetComponent<Rigidbody>().velocity.y < 1f)
+            if (presentVelocity.y < 1f)
             {
             }
     }
